@@ -1,0 +1,6 @@
+namespace CALNELIA.AppCore.Authentication;
+
+public interface IAuthenticationServiceProvider
+{
+    Task Logout(HttpContext context);
+}

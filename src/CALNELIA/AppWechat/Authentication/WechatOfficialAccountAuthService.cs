@@ -1,0 +1,5 @@
+namespace CALNELIA.AppWechat.Authentication;
+
+public class WechatOfficialAccountAuthService : AbsWechatOfficialAccountAuthService
+{
+}
