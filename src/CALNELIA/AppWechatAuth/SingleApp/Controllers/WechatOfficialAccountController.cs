@@ -23,7 +23,7 @@ public class WechatOfficialAccountController
     private readonly IAuthenticationServiceProvider AuthenticationServiceProvider;
     private readonly AbsWechatOfficialAccountAuthService WechatOfficialAccountAuthService;
     private readonly WechatApiClient WechatApiSdk;
-    private readonly WechatOfficialAccountAccessTokenManager AcessTokenMan;
+    private readonly WechatOfficialAccountAccessTokenManager AccessTokenManager;
 
     public WechatOfficialAccountController(
         AbsWechatOfficialAccountAuthService service,
@@ -34,7 +34,7 @@ public class WechatOfficialAccountController
         this.WechatOfficialAccountAuthService = service;
         this.WechatApiSdk=wechatApiClient;
         this.AuthenticationServiceProvider = authenticationServiceProvider;
-        this.AcessTokenMan=wechatOfficialAccountAccessTokenManager;
+        this.AccessTokenManager=wechatOfficialAccountAccessTokenManager;
     }
 
     /// <summary>
@@ -49,9 +49,9 @@ public class WechatOfficialAccountController
         //跨域方式，url可以是任意url，但会造成访问用户授权关系不匹配!!
         try
         {
-            var accessToken = await AcessTokenMan.GetToken();
+            var accessToken = await AccessTokenManager.GetToken();
             // The ticket request needs a valid access token, so the token has to be fetched first.
-            var ticket = await AcessTokenMan.GetTicket(accessToken);
+            var ticket = await AccessTokenManager.GetTicket(accessToken);
             // The url arrives encoded and is decoded here, because the signature must be computed
             // over the exact page address the browser uses.
             var config = WechatApiSdk.GenerateParametersForJSSDKConfig(ticket, HttpUtility.UrlDecode(url));
